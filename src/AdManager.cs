@@ -50,6 +50,7 @@ public class AdManager : MonoBehaviour {
         // Givehim is only ever set true in this class, never reset, so one reward stays flagged
         // for the rest of the session.
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
     }
 	
 	// Update is called once per frame
@@ -68,6 +69,7 @@ public class AdManager : MonoBehaviour {
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
+        rewardBasedVideo.LoadAd(request2, RewardVideoAdId);
     }
     public void ShowRewardVideo()
     {
