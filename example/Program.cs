@@ -1,7 +1,5 @@
-// The host's part, played here as Unity plays it on a phone: it builds the scenes in build order and
-// turns typed commands into taps, waits and button presses.
+// Plays the host's part: builds the scenes and turns typed commands into taps, waits and button presses.
 using System;
-using System.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -11,9 +9,9 @@ public static class Program {
 		Engine.Start (new[] { "Start", "Menu", "Angela", "Rebecca", "Game" }, Build);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine ()) != null) {
-			string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Split (' ');
 			int frames = 1;
-			switch (words.FirstOrDefault ()) {
+			switch (words[0]) {
 			case "tap":
 				Input.mousePosition = new Vector3 (float.Parse (words[1]), float.Parse (words[2]), 0);
 				Input.released = true;
@@ -22,8 +20,8 @@ public static class Program {
 				frames = Engine.Frames (float.Parse (words[1]));
 				break;
 			case "click":
-				MonoBehaviour script = Object.FindObjectsOfType<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetMethod (words[1]) != null);
-				script?.GetType ().GetMethod (words[1]).Invoke (script, null);
+				foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> ())
+					script.GetType ().GetMethod (words[1])?.Invoke (script, null);
 				break;
 			case "over":
 				Object.FindObjectOfType<GameManager> ()?.gamemode = GameManager.GameMode.GAMEOVER;
@@ -47,7 +45,7 @@ public static class Program {
 		new GameObject ("Buttons").AddComponent<Buttons> ();
 		if (scene < 4)
 			return;
-		// An inactive object stands for the prefab: nothing finds, wakes or updates it.
+		// An inactive object stands for the prefab.
 		GameObject music = new GameObject ("Music");
 		music.SetActive (false);
 		GameManager game = new GameObject ("GameManager").AddComponent<GameManager> ();
@@ -60,7 +58,6 @@ public static class Program {
 		game.Tap = new GameObject ("Tap").AddComponent<AudioSource> ();
 		game.txtScore = new GameObject ("Score").AddComponent<TextMesh> ();
 		game.Music = music.AddComponent<GameMusic> ();
-		// An on-screen button away from the screen's centre.
 		BoxCollider2D button = new GameObject ("Button").AddComponent<BoxCollider2D> ();
 		button.offset = new Vector2 (100, 100);
 		button.size = new Vector2 (100, 100);

@@ -11,7 +11,6 @@ public static class Intent {
 		intent.Call<AndroidJavaObject> ("setType", "text/plain");
 		intent.Call<AndroidJavaObject> ("putExtra", "android.intent.extra.TEXT", text);
 		AndroidJavaClass unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-		activity.Call ("startActivity", intent);
+		unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity").Call ("startActivity", intent);
 	}
 }

@@ -1,52 +1,37 @@
-// A plain stand-in for the Google Mobile Ads plugin, an ad service that reaches no network: an ad is
-// ready one second after LoadAd, and the person closes it on the frame after Show.
+// A plain stand-in for the Google Mobile Ads plugin, an ad service that reaches no network.
 using System;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
 	public class AdRequest {
 		public class Builder {
-			public AdRequest Build () {
-				return new AdRequest ();
-			}
+			public AdRequest Build () { return new AdRequest (); }
 		}
 	}
 
-	public class Reward : EventArgs {
-	}
+	public class Reward : EventArgs { }
 
 	public class Ad {
-		string adUnitId;
+		protected string adUnitId;
 		int readyAt = int.MaxValue;
 		public event EventHandler<EventArgs> OnAdClosed;
 
-		protected void Load (string id) {
-			adUnitId = id;
+		protected void Load () {
 			readyAt = Engine.frame + Engine.Frames (1);
-			Console.WriteLine ("Ad loads " + id);
+			Console.WriteLine ("Ad loads " + adUnitId);
 		}
-		public bool IsLoaded () {
-			return Engine.frame >= readyAt;
-		}
+		public bool IsLoaded () { return Engine.frame >= readyAt; }
 		public void Show () {
 			readyAt = int.MaxValue;
 			Console.WriteLine ("Ad shows " + adUnitId);
 			Engine.Later (1, Close);
 		}
-		protected virtual void Close () {
-			OnAdClosed?.Invoke (this, EventArgs.Empty);
-		}
+		protected virtual void Close () { OnAdClosed?.Invoke (this, EventArgs.Empty); }
 	}
 
 	public class InterstitialAd : Ad {
-		readonly string adUnitId;
-
-		public InterstitialAd (string adUnitId) {
-			this.adUnitId = adUnitId;
-		}
-		public void LoadAd (AdRequest request) {
-			Load (adUnitId);
-		}
+		public InterstitialAd (string adUnitId) { this.adUnitId = adUnitId; }
+		public void LoadAd (AdRequest request) { Load (); }
 	}
 
 	public class RewardBasedVideoAd : Ad {
@@ -54,7 +39,8 @@ namespace GoogleMobileAds.Api {
 		public event EventHandler<Reward> OnAdRewarded;
 
 		public void LoadAd (AdRequest request, string adUnitId) {
-			Load (adUnitId);
+			this.adUnitId = adUnitId;
+			Load ();
 		}
 		protected override void Close () {
 			OnAdRewarded?.Invoke (this, new Reward ());

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, not Unity: only what src/ and example/ call, run by a
-// frame loop of 1/30 s that prints, a line each, what a phone would show or do.
+// A plain stand-in for the Unity engine: what src/ and example/ call, printing what a phone would do.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,20 +18,13 @@ namespace UnityEngine.SceneManagement {
 }
 
 namespace UnityEngine {
-	// The host starts it with the scenes' names in build order and a builder for each scene.
 	public static class Engine {
 		public static bool quit;
 		internal static string[] scenes;
 		internal static int frame, active, next = -1;
-		internal static List<GameObject> objects = new List<GameObject> (), doomed = new List<GameObject> ();
-		static List<Timer> timers = new List<Timer> ();
+		internal static List<GameObject> objects = new (), doomed = new ();
+		static List<(int due, Action call)> timers = new ();
 		static Action<int> build;
-
-		class Timer {
-			internal int due, every;
-			internal Component owner;
-			internal Action call;
-		}
 
 		public static void Start (string[] sceneNames, Action<int> builder) {
 			scenes = sceneNames;
@@ -40,26 +32,21 @@ namespace UnityEngine {
 			quit = false;
 			objects.Clear ();
 			timers.Clear ();
-			PlayerPrefs.values.Clear ();
 			next = 0;
 			Frame ();
 		}
 
 		public static int Frames (float seconds) { return (int)Math.Round (seconds * 30); }
 
-		internal static void Later (int frames, Action call, Component owner = null, int every = 0) {
-			timers.Add (new Timer { due = frame + frames, every = every, owner = owner, call = call });
-		}
+		internal static void Later (int frames, Action call) { timers.Add ((frame + frames, call)); }
 
 		public static void Frame () {
 			frame++;
 			foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> ())
 				script.Step ();
-			foreach (Timer timer in timers.ToArray ()) {
-				if (timer.owner != null && timer.owner.gameObject.destroyed) { timers.Remove (timer); } else if (timer.due <= frame) {
-					if (timer.every > 0) timer.due += timer.every; else timers.Remove (timer);
-					timer.call ();
-				}
+			foreach (var timer in timers.Where (t => t.due <= frame).ToArray ()) {
+				timers.Remove (timer);
+				timer.call ();
 			}
 			if (next >= 0) {
 				active = next;
@@ -92,7 +79,7 @@ namespace UnityEngine {
 		public bool activeSelf = true;
 		public Transform transform;
 		internal bool kept, destroyed;
-		internal List<Component> components = new List<Component> ();
+		internal List<Component> components = new ();
 
 		public GameObject (string name) {
 			this.name = name;
@@ -117,7 +104,15 @@ namespace UnityEngine {
 
 		public static void print (object message) { Console.WriteLine (message); }
 		public void Invoke (string methodName, float time) { InvokeRepeating (methodName, time, 0); }
-		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.Later (Engine.Frames (time), () => Call (methodName), this, Engine.Frames (repeatRate)); }
+		public void InvokeRepeating (string methodName, float time, float repeatRate) {
+			Engine.Later (Engine.Frames (time), () => {
+				if (gameObject.destroyed)
+					return;
+				Call (methodName);
+				if (repeatRate > 0)
+					InvokeRepeating (methodName, repeatRate, repeatRate);
+			});
+		}
 		internal void Step () {
 			if (!started)
 				Call ("Start");
@@ -168,7 +163,7 @@ namespace UnityEngine {
 	}
 
 	public class Camera {
-		public static readonly Camera main = new Camera ();
+		public static readonly Camera main = new ();
 
 		public Vector3 ScreenToWorldPoint (Vector3 position) { return position; }
 	}
@@ -189,13 +184,13 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random generator = new System.Random ();
+		static System.Random generator = new ();
 
 		public static int Range (int min, int max) { return generator.Next (min, max); }
 	}
 
 	public static class PlayerPrefs {
-		internal static Dictionary<string, int> values = new Dictionary<string, int> ();
+		static Dictionary<string, int> values = new ();
 
 		public static void SetInt (string key, int value) { values[key] = value; }
 		public static int GetInt (string key, int defaultValue) { return values.GetValueOrDefault (key, defaultValue); }
