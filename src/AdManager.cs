@@ -88,8 +88,7 @@ public class AdManager : MonoBehaviour {
 
             interstitialAd.Show();
             print("Interstitial Loaded and Showed");
-            // The next interstitial starts loading straight after Show, and is loaded again on
-            // close.
+            // A shown interstitial loads no more; the next one is made on close.
             request = new AdRequest.Builder().Build();
             interstitialAd.LoadAd(request);
 
@@ -105,6 +104,7 @@ public class AdManager : MonoBehaviour {
 
     private void Interstitial_onAdClosed(object sender, System.EventArgs e)
     {
+        interstitialAd = new InterstitialAd(InterstitialAdId);
         interstitialAd.LoadAd(request);
         print("interstitial is closed");
 

@@ -13,6 +13,7 @@ namespace GoogleMobileAds.Api {
 
 	public class Ad {
 		protected string adUnitId;
+		protected bool shown;
 		int readyAt = int.MaxValue;
 		public event EventHandler<EventArgs> OnAdClosed;
 
@@ -22,6 +23,7 @@ namespace GoogleMobileAds.Api {
 		}
 		public bool IsLoaded () { return Engine.frame >= readyAt; }
 		public void Show () {
+			shown = true;
 			readyAt = int.MaxValue;
 			Console.WriteLine ("Ad shows " + adUnitId);
 			Engine.Later (1, Close);
@@ -31,7 +33,7 @@ namespace GoogleMobileAds.Api {
 
 	public class InterstitialAd : Ad {
 		public InterstitialAd (string adUnitId) { this.adUnitId = adUnitId; }
-		public void LoadAd (AdRequest request) { Load (); }
+		public void LoadAd (AdRequest request) { if (!shown) Load (); }
 	}
 
 	public class RewardBasedVideoAd : Ad {

@@ -56,10 +56,9 @@ public class GameTests {
 
 	[Fact]
 	public void InterstitialShowsOnlyWhenLoadedAndLoadsAgainOnClose () {
-		string output = Run ("click LoadScene;click LoadScene;wait 1;click LoadScene");
+		string output = Run ("click LoadScene;click LoadScene;wait 1;click LoadScene;wait 1;click LoadScene");
 		Assert.Contains ("not Loaded yet", output);
-		Assert.Equal (1, Count (output, "Ad shows"));
-		Assert.Contains ("INTERSTITIAL_AD_UNIT_ID\ninterstitial is closed", output);
+		Assert.Equal (2, Count (output, "Ad shows"));
 	}
 
 	[Fact]
