@@ -12,7 +12,7 @@ public class AdManager : MonoBehaviour {
     public static AdManager Instance { get; set; }
 
     public bool InterstitialLoaded;
-    public bool IntersititialClosed;
+    public bool InterstitialClosed;
     public bool Givehim;
     private const string InterstitialAdId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
     private const string RewardVideoAdId = "YOUR_REWARD_VIDEO_AD_UNIT_ID";
@@ -109,6 +109,6 @@ public class AdManager : MonoBehaviour {
         print("interstitial is closed");
 
         InterstitialLoaded = false;
-        IntersititialClosed = true;
+        InterstitialClosed = true;
     }
 }
